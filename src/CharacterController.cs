@@ -38,6 +38,7 @@ public class CharacterController : MonoBehaviour
     void Update()
     {
         groundedTester();
+        InputManager();
         MovementInput();
         SpeedChange();
         animator.SetFloat("x", horizontal);
@@ -50,6 +51,7 @@ public class CharacterController : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.W))
         {
             animator.SetBool("Ismoving", true); 
+            isMoving = true;
             
         }
             

@@ -97,6 +97,7 @@ public static class Generic
     public static void AimAt(GameObject obj, Vector3 objective)
     {
         Vector3 positionFrom = obj.transform.position;
+        obj.transform.rotation = Quaternion.LookRotation(objective - positionFrom, Vector3.up);
 
     }
     public static Vector3 Direction(Vector3 start, Vector3 finish)
