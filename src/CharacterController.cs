@@ -76,9 +76,8 @@ public class CharacterController : MonoBehaviour
 
     void SpeedChange()
     {
-        // Scrolling changes speed by speedScale per notch with no bound, so speed can reach zero
-        // or go negative.
-        speed += Input.mouseScrollDelta.y * speedScale;
+        // Scrolling changes speed by speedScale per notch, never below one notch.
+        speed = Mathf.Max(speed + Input.mouseScrollDelta.y * speedScale, speedScale);
         animator.SetFloat("Speed", speed);
         // Animator.speed scales playback of every animation on this Animator, not only locomotion.
         animator.speed = speed;
@@ -133,7 +132,7 @@ public class CharacterController : MonoBehaviour
         horizontal = Mathf.Clamp(horizontal, -maxSpeed, maxSpeed);
         vertical= Mathf.Clamp(vertical, -maxSpeed, maxSpeed);
 
-        if (Input.GetKeyDown(KeyCode.Space))
+        if (Input.GetKeyDown(KeyCode.Space) && isGrounded)
         {
             // isGrounded is cleared at once here and restored only by WaitForJump, 0.9 s later.
             isGrounded = false;

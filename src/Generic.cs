@@ -34,12 +34,11 @@ public static class Generic
         {
             float t = (Time.time - startTime) / duration;
             float speedMultiplier = speedCurve.Evaluate(t);
-            // If speedMultiplier is 1, t*1 gives a straight linear path. The loop exits when
-            // duration ends, so the object may stop short of the target without being snapped to
-            // it.
+            // If speedMultiplier is 1, t*1 gives a straight linear path.
             obj.transform.position = Vector3.Lerp(startPosition, targetPosition, t * speedMultiplier);
             yield return null;
         }
+        obj.transform.position = targetPosition;
     }
 
     public static void ApproximateTowards(GameObject obj, Vector3 targetPosition, float time, float rangeLimit)
@@ -47,11 +46,10 @@ public static class Generic
         if (Vector3.Distance(obj.transform.position, targetPosition) > rangeLimit)
         {
             Vector3 axis = targetPosition - obj.transform.position;
-            // The step is axis*velocity*dt, which is distance squared over time. For example, at
-            // distance 2 and time 1 the step per 0.02 s tick is 2*2*0.02 = 0.08, so farther
-            // targets are approached faster.
+            // The object moves at distance/time units per second, so each tick covers the same
+            // fraction of what is left. For example, at distance 2 and time 1 the step per 0.02 s tick is 0.04.
             float velocity = axis.magnitude / time;
-            Vector3 finalposition = obj.transform.position + axis * velocity * Time.fixedDeltaTime;
+            Vector3 finalposition = obj.transform.position + axis.normalized * velocity * Time.fixedDeltaTime;
             obj.transform.position = finalposition;
         }
         else

@@ -3,6 +3,7 @@ using UnityEngine;
 public class WallJumpDetect : MonoBehaviour
 {
     public CharacterController charac;
+    int walls;
     // Start is called before the first frame update
     void Start()
     {
@@ -19,13 +20,15 @@ public class WallJumpDetect : MonoBehaviour
         
         // Only objects on the "Wall" layer set the flag; charac must be assigned.
         if (other.gameObject.layer == LayerMask.NameToLayer("Wall"))
+        {
+            walls++;
             charac.wallClose=true ;
+        }
     }
     private void OnTriggerExit(Collider collision)
     {
-        // Leaving any one wall clears the flag, even if another wall is still touching the
-        // trigger.
+        // The flag clears once no wall is left touching the trigger.
         if (collision.gameObject.layer == LayerMask.NameToLayer("Wall"))
-            charac.wallClose= false;
+            charac.wallClose= --walls > 0;
     }
 }

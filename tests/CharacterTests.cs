@@ -48,6 +48,9 @@ public class CharacterTests : SceneTest
         Assert.Equal(1.2f, character.speed, 4);
         Assert.Equal(1.2f, animator.GetFloat("Speed"), 4);
         Assert.Equal(1.2f, animator.speed, 4);
+        Engine.SetScroll(-20);
+        Frames(1);
+        Assert.Equal(0.1f, animator.speed, 4);
     }
 
     [Fact]
@@ -57,6 +60,7 @@ public class CharacterTests : SceneTest
         Assert.False(character.isGrounded);
         Assert.True(animator.GetBool("Jump"));
         Frames(27);
+        Frames(1, KeyCode.Space);
         Assert.False(animator.GetBool("Jump") || animator.GetBool("IsGrounded") || character.isGrounded);
         Frames(30);
         Assert.True(character.isGrounded && animator.GetBool("IsGrounded"));

@@ -19,8 +19,8 @@ public class GenericTests : SceneTest
         Near(new Vector3(1.95f, 0, 0), obj.transform.position);
 
         obj.transform.position = new Vector3();
-        Generic.ApproximateTowards(obj, target, 1, 0.5f);
-        Near(new Vector3(0.08f, 0, 0), obj.transform.position);
+        Generic.ApproximateTowards(obj, new Vector3(50, 0, 0), 1, 0.5f);
+        Near(new Vector3(1, 0, 0), obj.transform.position);
         obj.transform.position = new Vector3(1.6f, 0, 0);
         Generic.ApproximateTowards(obj, target, 1, 0.5f);
         Near(target, obj.transform.position);

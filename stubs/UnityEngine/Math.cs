@@ -74,6 +74,7 @@ namespace UnityEngine
         public static float Tan(float f) => (float)Math.Tan(f);
         public static float Log10(float f) => (float)Math.Log10(f);
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
+        public static float Max(float a, float b) => a > b ? a : b;
         public static float MoveTowards(float current, float target, float maxDelta) => Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;
     }
 }
