@@ -21,8 +21,7 @@ public static class Generic
             axis.Normalize();
             // Uses fixedDeltaTime, so this is meant to be called from FixedUpdate at constant
             // velocity.
-            Vector3 finalposition = obj.transform.position + axis * velocity * Time.fixedDeltaTime;
-            obj.transform.position = finalposition;
+            obj.transform.position += axis * velocity * Time.fixedDeltaTime;
         }
     }
     public static IEnumerator MoveTowardsCurved(GameObject obj, float duration, Vector3 targetPosition, AnimationCurve speedCurve)
@@ -49,8 +48,7 @@ public static class Generic
             // The object moves at distance/time units per second, so each tick covers the same
             // fraction of what is left. For example, at distance 2 and time 1 the step per 0.02 s tick is 0.04.
             float velocity = axis.magnitude / time;
-            Vector3 finalposition = obj.transform.position + axis.normalized * velocity * Time.fixedDeltaTime;
-            obj.transform.position = finalposition;
+            obj.transform.position += axis.normalized * velocity * Time.fixedDeltaTime;
         }
         else
         {
@@ -62,10 +60,10 @@ public static class Generic
     public static void GravitateTowards(Rigidbody rb,Vector3 gravitationalPoint,float pull)
     {
         Vector3 heading = gravitationalPoint - rb.position;
-        float distance = heading.sqrMagnitude;
+        float sqrDistance = heading.sqrMagnitude;
         heading.Normalize();
         // Force falls off with the inverse square of distance. A zero distance divides by zero.
-        float strength = pull / distance;
+        float strength = pull / sqrDistance;
         rb.AddForce(heading*strength);
 
     }
@@ -73,20 +71,20 @@ public static class Generic
     {
         // The Vector3 overload drops z and then uses the same inverse-square pull as the Vector2
         // overload.
-        Vector2 replacement = (Vector2)gravitationalPoint;
-        Vector2 heading = replacement - rb2D.position;
-        float distance = heading.sqrMagnitude;
+        Vector2 point = gravitationalPoint;
+        Vector2 heading = point - rb2D.position;
+        float sqrDistance = heading.sqrMagnitude;
         heading.Normalize();
-        float strength = pull / distance;
+        float strength = pull / sqrDistance;
         rb2D.AddForce(heading * strength);
 
     }
     public static void GravitateTowards2D(Rigidbody2D rb2D, Vector2 gravitationalPoint, float pull)
     {
         Vector2 heading = gravitationalPoint - rb2D.position;
-        float distance = heading.sqrMagnitude;
+        float sqrDistance = heading.sqrMagnitude;
         heading.Normalize();
-        float strength = pull / distance;
+        float strength = pull / sqrDistance;
         rb2D.AddForce(heading * strength);
 
     }
@@ -94,8 +92,7 @@ public static class Generic
 
     public static void AimAt(GameObject obj, Vector3 objective)
     {
-        Vector3 positionFrom = obj.transform.position;
-        obj.transform.rotation = Quaternion.LookRotation(objective - positionFrom, Vector3.up);
+        obj.transform.rotation = Quaternion.LookRotation(objective - obj.transform.position, Vector3.up);
 
     }
     public static Vector3 Direction(Vector3 start, Vector3 finish)
@@ -117,33 +114,33 @@ public static class Generic
 
     public static Vector3 SineCosineTangent(GameObject obj, Vector3 relativepoint)
     {
-        Vector3 normalizedStuff = (obj.transform.position - relativepoint).normalized;
-        Vector3 a= new Vector3(0,0,0);
+        Vector3 direction = (obj.transform.position - relativepoint).normalized;
+        Vector3 result = Vector3.zero;
         // Vector3.Angle only returns 0 to 180 degrees, so points below relativepoint are mapped to
         // 360 minus the angle. This gives a full-circle angle from +x.
-        float angleToUse = obj.transform.position.y > relativepoint.y ? Vector3.Angle(normalizedStuff, new Vector3(1, 0, 0)) : 360-Vector3.Angle(normalizedStuff, new Vector3(1, 0, 0));
+        float angleToUse = obj.transform.position.y > relativepoint.y ? Vector3.Angle(direction, Vector3.right) : 360-Vector3.Angle(direction, Vector3.right);
 
         angleToUse *= Mathf.Deg2Rad;
 
-        a.x = Mathf.Sin(angleToUse);
-        a.y = Mathf.Cos(angleToUse);
+        result.x = Mathf.Sin(angleToUse);
+        result.y = Mathf.Cos(angleToUse);
         // The tangent becomes very large near 90 and 270 degrees.
-        a.z = Mathf.Tan(angleToUse);
-        return a;
+        result.z = Mathf.Tan(angleToUse);
+        return result;
 
     }
     public static Vector3 SineCosineTangent(Vector3 obj, Vector3 relativepoint)
     {
-        Vector3 normalizedStuff = (obj - relativepoint).normalized;
-        Vector3 a = new Vector3(0, 0, 0);
-        float angleToUse = obj.y > relativepoint.y ? Vector3.Angle(normalizedStuff, new Vector3(1, 0, 0)) : 360 - Vector3.Angle(normalizedStuff, new Vector3(1, 0, 0));
+        Vector3 direction = (obj - relativepoint).normalized;
+        Vector3 result = Vector3.zero;
+        float angleToUse = obj.y > relativepoint.y ? Vector3.Angle(direction, Vector3.right) : 360 - Vector3.Angle(direction, Vector3.right);
         
         angleToUse *= Mathf.Deg2Rad;
 
-        a.x = Mathf.Sin(angleToUse);
-        a.y = Mathf.Cos(angleToUse);
-        a.z = Mathf.Tan(angleToUse);
-        return a;
+        result.x = Mathf.Sin(angleToUse);
+        result.y = Mathf.Cos(angleToUse);
+        result.z = Mathf.Tan(angleToUse);
+        return result;
 
     }
 
@@ -153,19 +150,18 @@ public static class Generic
         //angle is to be given in degrees
         float x = referencePoint.x + Mathf.Cos(angle * Mathf.Deg2Rad) * radius;
         float y = referencePoint.y + Mathf.Sin(angle * Mathf.Deg2Rad) * radius;
-        Vector3 constructedvector = new Vector3(x,y,referencePoint.z);
-        return constructedvector;
+        return new Vector3(x,y,referencePoint.z);
     }
 
 
     public static Vector3[] GetPolygonPoints(GameObject[] objects)
     {
-        Vector3[] vectorstoBeRemembered = new Vector3[objects.Length];
+        Vector3[] points = new Vector3[objects.Length];
         for(int i = 0; i < objects.Length; i++)
         {
-            vectorstoBeRemembered[i] = objects[i].transform.position;
+            points[i] = objects[i].transform.position;
         }
-        return vectorstoBeRemembered;
+        return points;
 
     }
 
@@ -175,8 +171,7 @@ public static class Generic
         // offset is a phase in radians, so objects sharing a midpoint can move out of step with
         // each other.
         float positionAfterOscillation = Mathf.Sin(Time.time * speed+offset)*amplitude;
-        Vector3 finalPositiononAxis = (midpoint + direction*positionAfterOscillation);
-        obj.transform.position = finalPositiononAxis;
+        obj.transform.position = midpoint + direction*positionAfterOscillation;
     }
 
     public static long Factorial(int number)
